@@ -1,0 +1,11 @@
+using System;
+
+[Serializable]
+public enum ConstraintAxis
+{
+    X,
+
+    Y,
+
+    Z,
+}

@@ -1,0 +1,50 @@
+using UnityEngine;
+using System;
+
+[Serializable]
+public class VillageParkSwitch : MonoBehaviour
+{
+	public GameObject park2;
+	public GameObject park1;
+	
+	public bool side;
+	
+	public void Start()
+	{
+		// Looked up before deactivating, since GameObject.Find skips inactive objects.
+		park2 = GameObject.Find("village_near_park");
+		park2.SetActiveRecursively(false);
+		park1 = GameObject.Find("park2_boss");
+		side = true;
+	}
+
+	public void Update()
+	{
+	}
+
+	public void OnTriggerEnter()
+	{
+		var _true = true;
+		if (side == _true)
+			park2.SetActiveRecursively(true);
+		if (!side)
+			park1.SetActiveRecursively(true);
+	}
+
+	public void OnTriggerExit()
+	{
+		var _true = true;
+		// With side true, leaving switches park1 off and flips direction for the return trip.
+		if(side == _true)
+		{
+			park1.SetActiveRecursively(false);
+			side = false;
+		}
+		else if (!side) 
+		{
+			park2.SetActiveRecursively(false);
+			side = true;
+		}
+	}
+
+}

@@ -1,0 +1,214 @@
+using System;
+using System.Collections;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+[Serializable]
+public class submit_score : MonoBehaviour
+{
+    public Texture back_ground;
+    public Texture tornado_name;
+    public Texture score_submit_bg;
+    public Texture reg_account_bg;
+    public Texture create_account;
+    public GUISkin style_sub;
+    public GUISkin style_reg_user;
+    public GUISkin gui_heading_style;
+    public GUISkin reg_user_style;
+    public string stringToEdit;
+    public string stringToName;
+    public string pass;
+    public Rect windowRect;
+    public bool window_open;
+    public string url;
+    public string msg;
+
+    public submit_score()
+    {
+        this.stringToEdit = string.Empty;
+        this.stringToName = string.Empty;
+        this.pass = string.Empty;
+        this.windowRect = new Rect((float)20, (float)20, (float)120, (float)50);
+        this.msg = string.Empty;
+
+        return ;
+    }
+
+    public virtual void Start()
+    {
+
+        return ;
+    }
+
+    public virtual void OnGUI()
+    {
+        bool openState = true;
+        GUI.DrawTexture (new Rect ((float)0, (float)0, (float)Screen.width, (float)Screen.height), this.back_ground);
+        GUI.DrawTexture (new Rect (Screen.width * 1.3F / 6, Screen.height * 4.3F / 6, (float)512, (float)128), this.tornado_name);
+        bool submitPressed = false;
+        bool cancelPressed = false;
+        bool createAccountPressed = false;
+        if (!(window_open))
+        {
+            GUI.BeginGroup (new Rect (Screen.width * 2.8F / 6, (float)(Screen.height * 1 / 15), (float)600, (float)400), this.score_submit_bg);
+            GUI.skin = this.gui_heading_style;
+            GUI.Label (new Rect ((float)90, (float)40, (float)200, (float)50), "Submit Score");
+            GUI.skin = this.style_sub;
+            GUI.Label (new Rect ((float)50, (float)120, (float)100, (float)30), "e-mail");
+            this.stringToEdit = GUI.TextField (new Rect ((float)150, (float)120, (float)200, (float)20), this.stringToEdit, 35);
+            GUI.Label (new Rect ((float)50, (float)150, (float)100, (float)30), "Passowrd");
+            this.pass = GUI.PasswordField (new Rect ((float)150, (float)150, (float)200, (float)20), this.pass, "*"[0], 35);
+            submitPressed = GUI.Button (new Rect ((float)150, (float)180, (float)80, (float)30), "Submit");
+            cancelPressed = GUI.Button (new Rect ((float)240, (float)180, (float)80, (float)30), "Cancel");
+            GUI.Label (new Rect ((float)50, (float)250, (float)300, (float)30), this.msg);
+            createAccountPressed = GUI.Button (new Rect ((float)150, (float)300, (float)180, (float)30), "Create Account");
+        }
+        if (msg == "Successfully Submitted!" || msg == "Successfully Updated!")
+        {
+            Application.LoadLevel (5);
+        }
+        if (pass != string.Empty && stringToEdit != string.Empty)
+        {
+            if (msg == "\"success\"" || msg == "\"updated\"")
+            {
+                Application.LoadLevel (5);
+            }
+        }
+        int highScore = 0;
+        string submitUrl = string.Empty;
+        if (submitPressed)
+        {
+            highScore = PlayerPrefs.GetInt ("HighScore");
+            submitUrl = Boo.Lang.Runtime.RuntimeServices.op_Addition (Boo.Lang.Runtime.RuntimeServices.op_Addition (Boo.Lang.Runtime.RuntimeServices.op_Addition (Boo.Lang.Runtime.RuntimeServices.op_Addition (Boo.Lang.Runtime.RuntimeServices.op_Addition ("http://www.scoreboard.example/scoreboardws/Service1.svc/submittornadoScore?score=", (object)highScore), "&email="), stringToEdit), "&password="), pass);
+            if (stringToEdit != string.Empty && pass != string.Empty)
+            {
+                StartCoroutine_Auto (submit_web_service_call (submitUrl));
+            }
+            else
+            {
+                if (stringToEdit == string.Empty || pass == string.Empty)
+                {
+                    msg = "Please Fill Fields";
+                }
+            }
+        }
+        if (cancelPressed)
+        {
+            Application.LoadLevel (0);
+        }
+        if (createAccountPressed)
+        {
+            window_open = true;
+            this.pass = string.Empty;
+            msg = string.Empty;
+        }
+        bool registerPressed = false;
+        bool registerCancelPressed = false;
+        bool continuePressed = false;
+        if (window_open == openState)
+        {
+            GUI.BeginGroup (new Rect (Screen.width * 2.8F / 6, (float)(Screen.height * 1 / 15), (float)600, (float)400), this.reg_account_bg);
+            GUI.skin = this.reg_user_style;
+            GUI.skin.label.fontSize = 30;
+            GUI.Label (new Rect ((float)110, (float)40, (float)200, (float)40), "Register User");
+            GUI.skin = this.style_reg_user;
+            GUI.Label (new Rect ((float)50, (float)90, (float)100, (float)30), "Name");
+            this.stringToName = GUI.TextField (new Rect ((float)150, (float)90, (float)200, (float)25), this.stringToName, 35);
+            GUI.Label (new Rect ((float)50, (float)120, (float)100, (float)30), "e-mail");
+            this.stringToEdit = GUI.TextField (new Rect ((float)150, (float)120, (float)200, (float)25), this.stringToEdit, 35);
+            GUI.Label (new Rect ((float)50, (float)150, (float)100, (float)30), "Passowrd");
+            this.pass = GUI.PasswordField (new Rect ((float)150, (float)150, (float)200, (float)25), this.pass, "*"[0], 35);
+            registerPressed = GUI.Button (new Rect ((float)150, (float)180, (float)90, (float)30), "Register");
+            registerCancelPressed = GUI.Button (new Rect ((float)250, (float)180, (float)80, (float)30), "Cancel");
+            GUI.Label (new Rect ((float)50, (float)250, (float)300, (float)30), this.msg);
+            if (msg == "Registration successful!")
+            {
+                continuePressed = GUI.Button (new Rect ((float)245, (float)250, (float)100, (float)30), "Continue");
+            }
+            if (registerPressed)
+            {
+                string registerUrl = string.Empty;
+                registerUrl = Boo.Lang.Runtime.RuntimeServices.op_Addition (Boo.Lang.Runtime.RuntimeServices.op_Addition (Boo.Lang.Runtime.RuntimeServices.op_Addition (Boo.Lang.Runtime.RuntimeServices.op_Addition (Boo.Lang.Runtime.RuntimeServices.op_Addition ("http://www.scoreboard.example/scoreboardws/Service1.svc/registeruser?email=", stringToEdit), "&name="), stringToName), "&password="), pass);
+                if (stringToName != string.Empty && stringToEdit != string.Empty && pass != string.Empty)
+                {
+                    StartCoroutine_Auto (submit_web_service_call (registerUrl));
+                }
+                else
+                {
+                    msg = "Fill form properly";
+                }
+            }
+            if (registerCancelPressed)
+            {
+                window_open = false;
+                msg = " ";
+            }
+            if (continuePressed)
+            {
+                window_open = false;
+                msg = string.Empty;
+            }
+        }
+        GUI.EndGroup ();
+
+        return ;
+    }
+
+    public virtual IEnumerator submit_web_service_call(object url)
+    {
+        object target = url;
+        if (!(target is string))
+        {
+            target = Boo.Lang.Runtime.RuntimeServices.Coerce (target, typeof (string));
+        }
+        WWW www = new WWW ((string)target);
+        yield return www;
+        if ((string)www.error == null)
+        {
+            if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator (www.text, "\"Registrationsuccess\""))
+            {
+                msg = "Registration successful!";
+            }
+            else
+            {
+                if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator (www.text, "\"HigherScore\""))
+                {
+                    msg = "User already have a higher score!";
+                }
+                else
+                {
+                    if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator (www.text, "\"loginFailed\""))
+                    {
+                        msg = "Username or Password incorrect";
+                    }
+                    else
+                    {
+                        if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator (www.text, "\"success\""))
+                        {
+                            msg = "Successfully Submitted!";
+                        }
+                        else
+                        {
+                            if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator (www.text, "\"updated\""))
+                            {
+                                msg = "Successfully Updated!";
+                            }
+                        }
+                    }
+                }
+            }
+        }
+        else
+        {
+            msg = www.text;
+        }
+
+        yield break;
+    }
+
+    public virtual void Main()
+    {
+
+        return ;
+    }
+}
