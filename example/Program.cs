@@ -74,6 +74,9 @@ public static class Program
         }
         for (int i = 0; i < frames; i++)
             Engine.Frame();
+        // A click or typed text that found no button or field is dropped with its command.
+        GUI.clicks.Clear();
+        GUI.typed.Clear();
         StringBuilder output = new StringBuilder();
         if (Engine.level != level)
             output.AppendLine("level " + Engine.level);

@@ -37,7 +37,7 @@ public class GUI_OnPause : MonoBehaviour
             bool mutePressed = false;
             // Mute and unmute share one rect, and only one of them is meant to show. The static
             // isMuted keeps the choice shared across instances, while set_unmute is per component.
-            if (!set_unmute || !GUI_OnPause.isMuted)
+            if (!set_unmute && !GUI_OnPause.isMuted)
             {
                 mutePressed = GUI.Button(new Rect(30f, 90f, 200f, 50f), "mute");
             }

@@ -11,8 +11,7 @@ public abstract class Play
     protected static string Start(int level = 7)
     {
         GUI_OnPause.GLOBEL_MUTE = GUI_OnPause.isMuted = false;
-        GUI.clicks.Clear();
-        GUI.typed.Clear();
+        size_reduce.ZERO_SIZE = false;
         Input.axes.Clear();
         Input.acceleration = Vector3.zero;
         PlayerPrefs.SetInt("HighScore", 0);
