@@ -185,7 +185,7 @@ public class size_tornado : MonoBehaviour
                 }
                 if (point_monitor.LEVEL == 3)
                 {
-                    GUI_draw.SCALE = 377;
+                    GUI_draw.SCALE = 337;
                 }
                 SIZE = 0;
             }
