@@ -122,7 +122,6 @@ namespace UnityEngine
     public enum ScaleMode
     {
         StretchToFill,
-        ScaleAndCrop,
         ScaleToFit,
     }
 
