@@ -72,7 +72,7 @@ public static class Levels
     static GameObject Make(string name, string tag, params Type[] components)
     {
         GameObject made = Prefab(name, tag, components);
-        Engine.Add(made);
+        Engine.objects.Add(made);
         return made;
     }
 

@@ -28,11 +28,6 @@ namespace UnityEngine
 
         internal static int pending = -1;
 
-        public static void Add(GameObject gameObject)
-        {
-            objects.Add(gameObject);
-        }
-
         internal static void Remove(GameObject gameObject)
         {
             gameObject.destroyed = true;

@@ -22,7 +22,7 @@ namespace UnityEngine
             }
             copy.transform.position = position;
             copy.transform.rotation = rotation;
-            Engine.Add(copy);
+            Engine.objects.Add(copy);
             return copy;
         }
 
