@@ -53,9 +53,17 @@ public class point_monitor : MonoBehaviour
 
 	public int counter3;
 
+	/// <summary>
+	/// The objects that a run of OnControllerColliderHit is handling; a hit on one of them starts no
+	/// second run.
+	/// </summary>
+	[NonSerialized]
+	public List<GameObject> wrecking;
+
 	public point_monitor()
 	{
 		rotationSpeed = 250;
+		wrecking = new List<GameObject>();
 	}
 
 	public virtual void Start()
@@ -64,14 +72,17 @@ public class point_monitor : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Unity runs this as a coroutine on every hit, so one object can be handled by several
-	/// overlapping runs while it waits to respawn.
+	/// Unity runs this as a coroutine on every hit. A hit on an object that an earlier run is still
+	/// handling is passed over, so the object scores once and respawns where it stood.
 	/// </summary>
 	public virtual IEnumerator OnControllerColliderHit(ControllerColliderHit hit)
 	{
 		float prePosition;
 		Quaternion preRotation;
 		Color startColor;
+		if (wrecking.Contains(hit.collider.gameObject))
+			yield break;
+		wrecking.Add(hit.collider.gameObject);
 		// Each tier is handled only once LEVEL reaches it, so a higher level can still wreck every
 		// lower tier.
 		if (hit.collider.gameObject.tag == "level1" && point_monitor.LEVEL >= 1)
@@ -369,6 +380,7 @@ public class point_monitor : MonoBehaviour
 				hit.collider.gameObject.SetActiveRecursively(true);
 			}
 		}
+		wrecking.Remove(hit.collider.gameObject);
 	}
 
 	public virtual void Update()

@@ -13,7 +13,7 @@ public class TornadoTests : Play
         Start();
         GameObject pede = Find("pede");
         Vector3 stood = pede.transform.position;
-        Run("hit pede");
+        Run("hit pede", "hit pede");
         Assert.Equal(10, point_monitor.POINT);
         Assert.Equal(1f, GUI_draw.SCALE);
         Assert.Equal(40.1f, control_keyboard.SPEED, 3);
