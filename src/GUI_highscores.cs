@@ -86,7 +86,7 @@ public class GUI_highscores : MonoBehaviour
     /// <summary>
     /// Expects a JSON list of objects with Name and score. For example,
     /// [{"Name":"AB","score":50},{"Name":"CD","score":60}] is reduced to "AB,50" and ",CD,60".
-    /// Empty pieces are then dropped, as are fields of one character.
+    /// Empty pieces and fields are then dropped.
     /// </summary>
     public virtual IEnumerator GetHighScore()
     {
@@ -118,7 +118,7 @@ public class GUI_highscores : MonoBehaviour
                     });
                     for (int j = 0; j < myArr.Length; j++)
                     {
-                        if (myArr[j].Length > 1)
+                        if (myArr[j].Length > 0)
                         {
                             this.arr.Push(myArr[j]);
                         }

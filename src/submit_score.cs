@@ -79,7 +79,7 @@ public class submit_score : MonoBehaviour
         if (submitPressed)
         {
             highScore = PlayerPrefs.GetInt ("HighScore");
-            submitUrl = Boo.Lang.Runtime.RuntimeServices.op_Addition (Boo.Lang.Runtime.RuntimeServices.op_Addition (Boo.Lang.Runtime.RuntimeServices.op_Addition (Boo.Lang.Runtime.RuntimeServices.op_Addition (Boo.Lang.Runtime.RuntimeServices.op_Addition ("http://www.scoreboard.example/scoreboardws/Service1.svc/submittornadoScore?score=", (object)highScore), "&email="), stringToEdit), "&password="), pass);
+            submitUrl = Boo.Lang.Runtime.RuntimeServices.op_Addition (Boo.Lang.Runtime.RuntimeServices.op_Addition (Boo.Lang.Runtime.RuntimeServices.op_Addition (Boo.Lang.Runtime.RuntimeServices.op_Addition (Boo.Lang.Runtime.RuntimeServices.op_Addition ("http://www.scoreboard.example/scoreboardws/Service1.svc/submittornadoScore?score=", (object)highScore), "&email="), WWW.EscapeURL (stringToEdit)), "&password="), WWW.EscapeURL (pass));
             if (stringToEdit != string.Empty && pass != string.Empty)
             {
                 StartCoroutine_Auto (submit_web_service_call (submitUrl));
@@ -128,7 +128,7 @@ public class submit_score : MonoBehaviour
             if (registerPressed)
             {
                 string registerUrl = string.Empty;
-                registerUrl = Boo.Lang.Runtime.RuntimeServices.op_Addition (Boo.Lang.Runtime.RuntimeServices.op_Addition (Boo.Lang.Runtime.RuntimeServices.op_Addition (Boo.Lang.Runtime.RuntimeServices.op_Addition (Boo.Lang.Runtime.RuntimeServices.op_Addition ("http://www.scoreboard.example/scoreboardws/Service1.svc/registeruser?email=", stringToEdit), "&name="), stringToName), "&password="), pass);
+                registerUrl = Boo.Lang.Runtime.RuntimeServices.op_Addition (Boo.Lang.Runtime.RuntimeServices.op_Addition (Boo.Lang.Runtime.RuntimeServices.op_Addition (Boo.Lang.Runtime.RuntimeServices.op_Addition (Boo.Lang.Runtime.RuntimeServices.op_Addition ("http://www.scoreboard.example/scoreboardws/Service1.svc/registeruser?email=", WWW.EscapeURL (stringToEdit)), "&name="), WWW.EscapeURL (stringToName)), "&password="), WWW.EscapeURL (pass));
                 if (stringToName != string.Empty && stringToEdit != string.Empty && pass != string.Empty)
                 {
                     StartCoroutine_Auto (submit_web_service_call (registerUrl));

@@ -80,14 +80,14 @@ public class ScoreServiceTests : Play, IDisposable
     public void TopTenListsRankedScores()
     {
         Start(6);
-        PlayerPrefs.SetInt("HighScore", 150);
+        PlayerPrefs.SetInt("HighScore", 5);
         Register("Ann", "ann@example.org", "pw1");
         Run("click Submit");
         PlayerPrefs.SetInt("HighScore", 320);
         Run("load 6");
-        Register("Bob", "bob@example.org", "pw2");
+        Register("Bob #2", "bob@example.org", "pw#2");
         Run("click Submit", "frames 2");
-        Assert.Contains("1 | Bob | 320 | 2 | Ann | 150", Drawn());
+        Assert.Contains("1 | Bob #2 | 320 | 2 | Ann | 5", Drawn());
         Assert.Contains("My Best Score | 320", Drawn());
 
         Environment.SetEnvironmentVariable("WWW_REDIRECT", "http://127.0.0.1:" + FreePort());

@@ -88,5 +88,11 @@ namespace UnityEngine
                 error = e.Message;
             }
         }
+
+        /// <summary>Escapes a value for a URL's query.</summary>
+        public static string EscapeURL(string s)
+        {
+            return Uri.EscapeDataString(s);
+        }
     }
 }
