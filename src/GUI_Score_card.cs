@@ -101,43 +101,43 @@ public class GUI_Score_card : MonoBehaviour
         {
             return "more POINTs more..yeph !!";
         }
-        if (point_monitor.POINT > 3000 && point_monitor.POINT < 10000)
+        if (point_monitor.POINT >= 3000 && point_monitor.POINT < 10000)
         {
             return "well played!";
         }
-        if (point_monitor.POINT > 10000 && point_monitor.POINT < 15000)
+        if (point_monitor.POINT >= 10000 && point_monitor.POINT < 15000)
         {
             return "warriors never die!";
         }
-        if (point_monitor.POINT > 15000 && point_monitor.POINT < 30000)
+        if (point_monitor.POINT >= 15000 && point_monitor.POINT < 30000)
         {
             return "warriors never die!";
         }
-        if (point_monitor.POINT > 30000 && point_monitor.POINT < 40000)
+        if (point_monitor.POINT >= 30000 && point_monitor.POINT < 40000)
         {
             return "nothing in my way!";
         }
-        if (point_monitor.POINT > 40000 && point_monitor.POINT < 50000)
+        if (point_monitor.POINT >= 40000 && point_monitor.POINT < 50000)
         {
             return "wind wind wind!";
         }
-        if (point_monitor.POINT > 50000 && point_monitor.POINT < 60000)
+        if (point_monitor.POINT >= 50000 && point_monitor.POINT < 60000)
         {
             return "twister king!";
         }
-        if (point_monitor.POINT > 60000 && point_monitor.POINT < 70000)
+        if (point_monitor.POINT >= 60000 && point_monitor.POINT < 70000)
         {
             return "harricane hurray!";
         }
-        if (point_monitor.POINT > 70000 && point_monitor.POINT < 80000)
+        if (point_monitor.POINT >= 70000 && point_monitor.POINT < 80000)
         {
             return "thats called a play!";
         }
-        if (point_monitor.POINT > 80000 && point_monitor.POINT < 90000)
+        if (point_monitor.POINT >= 80000 && point_monitor.POINT < 90000)
         {
             return "beat your best!";
         }
-        if (point_monitor.POINT > 90000 && point_monitor.POINT < 100000)
+        if (point_monitor.POINT >= 90000 && point_monitor.POINT < 100000)
         {
             return "honur is yours sir..!";
         }

@@ -398,9 +398,8 @@ public class point_monitor : MonoBehaviour
 				POINT = 0;
 				point_monitor.TimeToScore = i;
 			}
-			// Adds the rounded elapsed time every frame, so the total grows with the square of
-			// play time: after 10 s each frame adds 10.
-			point_monitor.TimeToScore += Mathf.RoundToInt(point_monitor.TIME);
+			// The elapsed time, rounded to whole seconds.
+			point_monitor.TimeToScore = Mathf.RoundToInt(point_monitor.TIME);
 		}
 		else
 		{

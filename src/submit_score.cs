@@ -62,6 +62,7 @@ public class submit_score : MonoBehaviour
             cancelPressed = GUI.Button (new Rect ((float)240, (float)180, (float)80, (float)30), "Cancel");
             GUI.Label (new Rect ((float)50, (float)250, (float)300, (float)30), this.msg);
             createAccountPressed = GUI.Button (new Rect ((float)150, (float)300, (float)180, (float)30), "Create Account");
+            GUI.EndGroup ();
         }
         if (msg == "Successfully Submitted!" || msg == "Successfully Updated!")
         {
@@ -148,8 +149,8 @@ public class submit_score : MonoBehaviour
                 window_open = false;
                 msg = string.Empty;
             }
+            GUI.EndGroup ();
         }
-        GUI.EndGroup ();
 
         return ;
     }
@@ -200,7 +201,7 @@ public class submit_score : MonoBehaviour
         }
         else
         {
-            msg = www.text;
+            msg = www.error;
         }
 
         yield break;
