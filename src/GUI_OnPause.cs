@@ -28,9 +28,8 @@ public class GUI_OnPause : MonoBehaviour
     /// </summary>
     public virtual void OnGUI()
     {
-        bool isTrue = true;
         GUI.skin = gui_style;
-        if (GUI_draw.PAUSE == isTrue)
+        if (GUI_draw.PAUSE)
         {
             GUI.DrawTexture(new Rect((float)Screen.width * 1.3f / 6f, (float)(Screen.height * 4 / 6), 512f, 128f), this.title);
             GUI.BeginGroup(new Rect((float)(Screen.width * 2 / 6), (float)(Screen.height / 6), 280f, 330f), this.menu_bg);
@@ -42,7 +41,7 @@ public class GUI_OnPause : MonoBehaviour
                 mutePressed = GUI.Button(new Rect(30f, 90f, 200f, 50f), "mute");
             }
             bool unmutePressed = false;
-            if (this.set_unmute == isTrue || GUI_OnPause.isMuted == isTrue)
+            if (this.set_unmute || GUI_OnPause.isMuted)
             {
                 unmutePressed = GUI.Button(new Rect(30f, 90f, 200f, 50f), "unmute");
             }

@@ -77,7 +77,6 @@ public class GUI_draw : MonoBehaviour
     /// </summary>
     public virtual void OnGUI()
     {
-        bool isTrue = true;
         // -1 is SleepTimeout.NeverSleep, which keeps the screen awake during play.
         Screen.sleepTimeout = -1;
         GUI.skin = this.play_skin;
@@ -101,12 +100,12 @@ public class GUI_draw : MonoBehaviour
         // The pause persists across frames through flag. Pressing the play icon or any pause-menu
         // button clears it later in this same call, so the unpaused branch draws in the same
         // frame.
-        if (this.flag == isTrue)
+        if (this.flag)
         {
             this.pause = GUI.Button(new Rect(30f, 80f, 50f, 50f), new GUIContent(this.icon_play));
             Time.timeScale = 0f;
             GUI_draw.PAUSE = true;
-            if (GUI_OnPause.GLOBEL_MUTE == isTrue)
+            if (GUI_OnPause.GLOBEL_MUTE)
             {
                 AudioListener.pause = true;
             }
@@ -115,7 +114,7 @@ public class GUI_draw : MonoBehaviour
         {
             this.flag = false;
         }
-        if (GUI_OnPause.START_GAME_CALL_TO_GUI == isTrue)
+        if (GUI_OnPause.START_GAME_CALL_TO_GUI)
         {
             this.flag = false;
             GUI_OnPause.START_GAME_CALL_TO_GUI = false;
@@ -128,7 +127,7 @@ public class GUI_draw : MonoBehaviour
         }
         // Audio pause follows GLOBEL_MUTE on every frame, so unmuting restores sound only through
         // these lines.
-        if (GUI_OnPause.GLOBEL_MUTE == isTrue)
+        if (GUI_OnPause.GLOBEL_MUTE)
         {
             AudioListener.pause = true;
         }
@@ -146,8 +145,7 @@ public class GUI_draw : MonoBehaviour
     /// </summary>
     public virtual void scaling()
     {
-        bool isTrue = true;
-        if (GUI_draw.UP == isTrue)
+        if (GUI_draw.UP)
         {
             if (!(GUI_draw.SCALE + GUI_draw.OFFSET > 337f))
             {
@@ -160,7 +158,7 @@ public class GUI_draw : MonoBehaviour
                 GUI_draw.UP = false;
             }
         }
-        if (GUI_draw.DOWN == isTrue)
+        if (GUI_draw.DOWN)
         {
             GUI_draw.SCALE -= GUI_draw.OFFSET;
             GUI_draw.DOWN = false;

@@ -42,11 +42,10 @@ public class GUI_highscores : MonoBehaviour
 
     public virtual void OnGUI()
     {
-        bool isTrue = true;
         GUI.DrawTexture(new Rect(0f, 0f, (float)Screen.width, (float)Screen.height), this.back_ground);
         GUI.DrawTexture(new Rect((float)Screen.width * 1.3f / 6f, (float)Screen.height * 4.3f / 6f, 512f, 128f), this.tornado_name);
         GUI.BeginGroup(new Rect((float)Screen.width * 2.8f / 6f, (float)(Screen.height * 1 / 15), 600f, 400f), this.scores_bg);
-        if (this.error_flag == isTrue)
+        if (this.error_flag)
         {
             GUI.Label(new Rect(120f, 90f, 300f, 80f), "Network Error!");
         }

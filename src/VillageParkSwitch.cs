@@ -24,8 +24,7 @@ public class VillageParkSwitch : MonoBehaviour
 
 	public void OnTriggerEnter()
 	{
-		var _true = true;
-		if (side == _true)
+		if (side)
 			park2.SetActiveRecursively(true);
 		if (!side)
 			park1.SetActiveRecursively(true);
@@ -33,9 +32,8 @@ public class VillageParkSwitch : MonoBehaviour
 
 	public void OnTriggerExit()
 	{
-		var _true = true;
 		// With side true, leaving switches park1 off and flips direction for the return trip.
-		if(side == _true)
+		if(side)
 		{
 			park1.SetActiveRecursively(false);
 			side = false;

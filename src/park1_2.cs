@@ -24,8 +24,7 @@ public class park1_2 : MonoBehaviour
 
 	public void OnTriggerEnter()
 	{
-		var _true = true;
-		if (side == _true)
+		if (side)
 			park2.SetActiveRecursively(true);
 		if (!side)
 			park1.SetActiveRecursively(true);
@@ -33,8 +32,7 @@ public class park1_2 : MonoBehaviour
 
 	public void OnTriggerExit()
 	{
-		var _true = true;
-		if(side == _true)
+		if(side)
 		{
 			park1.SetActiveRecursively(false);
 			// Flipping side makes the next crossing work in the reverse direction.

@@ -42,7 +42,6 @@ public class submit_score : MonoBehaviour
 
     public virtual void OnGUI()
     {
-        bool openState = true;
         GUI.DrawTexture (new Rect ((float)0, (float)0, (float)Screen.width, (float)Screen.height), this.back_ground);
         GUI.DrawTexture (new Rect (Screen.width * 1.3F / 6, Screen.height * 4.3F / 6, (float)512, (float)128), this.tornado_name);
         bool submitPressed = false;
@@ -106,7 +105,7 @@ public class submit_score : MonoBehaviour
         bool registerPressed = false;
         bool registerCancelPressed = false;
         bool continuePressed = false;
-        if (window_open == openState)
+        if (window_open)
         {
             GUI.BeginGroup (new Rect (Screen.width * 2.8F / 6, (float)(Screen.height * 1 / 15), (float)600, (float)400), this.reg_account_bg);
             GUI.skin = this.reg_user_style;

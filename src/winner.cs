@@ -11,13 +11,12 @@ public class winner : MonoBehaviour
 
     public virtual void Update()
     {
-        bool expected = true;
-        if (GAME_START == expected)
+        if (GAME_START)
         {
             ((follow_it)((GameObject)this.gameObject).GetComponent (typeof (follow_it))).enabled = true;
             GAME_START = false;
         }
-        if (size_reduce.ZERO_SIZE == expected)
+        if (size_reduce.ZERO_SIZE)
         {
             THE_END = true;
             Application.LoadLevel (2);
