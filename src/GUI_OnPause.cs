@@ -31,8 +31,8 @@ public class GUI_OnPause : MonoBehaviour
         GUI.skin = gui_style;
         if (GUI_draw.PAUSE)
         {
-            GUI.DrawTexture(new Rect((float)Screen.width * 1.3f / 6f, (float)(Screen.height * 4 / 6), 512f, 128f), this.title);
-            GUI.BeginGroup(new Rect((float)(Screen.width * 2 / 6), (float)(Screen.height / 6), 280f, 330f), this.menu_bg);
+            GUI.DrawTexture(new Rect(Screen.width * 1.3f / 6f, Screen.height * 4 / 6, 512f, 128f), this.title);
+            GUI.BeginGroup(new Rect(Screen.width * 2 / 6, Screen.height / 6, 280f, 330f), this.menu_bg);
             bool mutePressed = false;
             // Mute and unmute share one rect, and only one of them is meant to show. The static
             // isMuted keeps the choice shared across instances, while set_unmute is per component.

@@ -42,9 +42,9 @@ public class GUI_highscores : MonoBehaviour
 
     public virtual void OnGUI()
     {
-        GUI.DrawTexture(new Rect(0f, 0f, (float)Screen.width, (float)Screen.height), this.back_ground);
-        GUI.DrawTexture(new Rect((float)Screen.width * 1.3f / 6f, (float)Screen.height * 4.3f / 6f, 512f, 128f), this.tornado_name);
-        GUI.BeginGroup(new Rect((float)Screen.width * 2.8f / 6f, (float)(Screen.height * 1 / 15), 600f, 400f), this.scores_bg);
+        GUI.DrawTexture(new Rect(0f, 0f, Screen.width, Screen.height), this.back_ground);
+        GUI.DrawTexture(new Rect(Screen.width * 1.3f / 6f, Screen.height * 4.3f / 6f, 512f, 128f), this.tornado_name);
+        GUI.BeginGroup(new Rect(Screen.width * 2.8f / 6f, Screen.height * 1 / 15, 600f, 400f), this.scores_bg);
         if (this.error_flag)
         {
             GUI.Label(new Rect(120f, 90f, 300f, 80f), "Network Error!");
@@ -60,14 +60,14 @@ public class GUI_highscores : MonoBehaviour
         // 20 px apart. For example, the third pair is at index 4, drawn at y 110.
         for (index = 0; index < this.arr.length; index++)
         {
-            GUI.Label(new Rect(50f, (float)(70 + index * 10), 25f, 25f), RuntimeServices.op_Addition("", (object)rank++), this.styleContent.GetStyle("Label"));
-            GUI.Label(new Rect(130f, (float)(70 + index * 10), 100f, 25f), RuntimeServices.op_Addition("", this.arr[index]), this.styleContent.GetStyle("Label"));
-            GUI.Label(new Rect(250f, (float)(70 + index * 10), 200f, 25f), RuntimeServices.op_Addition("", this.arr[++index]), this.styleContent.GetStyle("Label"));
+            GUI.Label(new Rect(50f, 70 + index * 10, 25f, 25f), RuntimeServices.op_Addition("", rank++), this.styleContent.GetStyle("Label"));
+            GUI.Label(new Rect(130f, 70 + index * 10, 100f, 25f), RuntimeServices.op_Addition("", this.arr[index]), this.styleContent.GetStyle("Label"));
+            GUI.Label(new Rect(250f, 70 + index * 10, 200f, 25f), RuntimeServices.op_Addition("", this.arr[++index]), this.styleContent.GetStyle("Label"));
         }
         GUI.skin = this.stylemyscore;
         GUI.DrawTexture(new Rect(50f, 300f, 287f, 78f), this.myBest_bg);
         GUI.Label(new Rect(90f, 310f, 287f, 78f), "My Best Score");
-        GUI.Label(new Rect(140f, 325f, 287f, 78f), RuntimeServices.op_Addition("", (object)myBest));
+        GUI.Label(new Rect(140f, 325f, 287f, 78f), RuntimeServices.op_Addition("", myBest));
         GUI.skin = this.styleContent;
         bool backPressed = GUI.Button(new Rect(80f, 350f, 110f, 21f), "Back");
         bool submitPressed = GUI.Button(new Rect(200f, 350f, 110f, 21f), "submit");
@@ -105,7 +105,7 @@ public class GUI_highscores : MonoBehaviour
             jsonString.Replace(",{", string.Empty);
             string[] userScore = jsonString.Split(new char[]
             {
-                "}"[0]
+                '}'
             });
             for (int i = 0; i < userScore.Length; i++)
             {
@@ -113,7 +113,7 @@ public class GUI_highscores : MonoBehaviour
                 {
                     string[] myArr = userScore[i].Split(new char[]
                     {
-                        ","[0]
+                        ','
                     });
                     for (int j = 0; j < myArr.Length; j++)
                     {

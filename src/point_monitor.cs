@@ -249,7 +249,7 @@ public class point_monitor : MonoBehaviour
 			hit.collider.gameObject.SetActiveRecursively(true);
 			hit.collider.gameObject.renderer.material.color = new Color(1, 1, 1);
 		}
-		if (hit.collider.gameObject.tag == "level4" && point_monitor.LEVEL >= 4f)
+		if (hit.collider.gameObject.tag == "level4" && point_monitor.LEVEL >= 4)
 		{
 			if (hit.collider.gameObject.name == "OIL TANKER")
 				hit.collider.gameObject.animation.Play("ship_wreck");

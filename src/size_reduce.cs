@@ -52,12 +52,12 @@ public class size_reduce : MonoBehaviour
 			GUI_draw.DOWN = true;
 			GUI_draw.OFFSET = 0.2f;
 		}
-		if (point_monitor.LEVEL == 3F)
+		if (point_monitor.LEVEL == 3)
 		{
 			GUI_draw.DOWN = true;
 			GUI_draw.OFFSET = 0.3f;
 		}
-		if (point_monitor.LEVEL == 4F)
+		if (point_monitor.LEVEL == 4)
 		{
 			GUI_draw.DOWN = true;
 			GUI_draw.OFFSET = 0.8f;

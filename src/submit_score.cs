@@ -28,7 +28,7 @@ public class submit_score : MonoBehaviour
         this.stringToEdit = string.Empty;
         this.stringToName = string.Empty;
         this.pass = string.Empty;
-        this.windowRect = new Rect((float)20, (float)20, (float)120, (float)50);
+        this.windowRect = new Rect(20, 20, 120, 50);
         this.msg = string.Empty;
 
         return ;
@@ -42,25 +42,25 @@ public class submit_score : MonoBehaviour
 
     public virtual void OnGUI()
     {
-        GUI.DrawTexture (new Rect ((float)0, (float)0, (float)Screen.width, (float)Screen.height), this.back_ground);
-        GUI.DrawTexture (new Rect (Screen.width * 1.3F / 6, Screen.height * 4.3F / 6, (float)512, (float)128), this.tornado_name);
+        GUI.DrawTexture (new Rect (0, 0, Screen.width, Screen.height), this.back_ground);
+        GUI.DrawTexture (new Rect (Screen.width * 1.3F / 6, Screen.height * 4.3F / 6, 512, 128), this.tornado_name);
         bool submitPressed = false;
         bool cancelPressed = false;
         bool createAccountPressed = false;
         if (!(window_open))
         {
-            GUI.BeginGroup (new Rect (Screen.width * 2.8F / 6, (float)(Screen.height * 1 / 15), (float)600, (float)400), this.score_submit_bg);
+            GUI.BeginGroup (new Rect (Screen.width * 2.8F / 6, Screen.height * 1 / 15, 600, 400), this.score_submit_bg);
             GUI.skin = this.gui_heading_style;
-            GUI.Label (new Rect ((float)90, (float)40, (float)200, (float)50), "Submit Score");
+            GUI.Label (new Rect (90, 40, 200, 50), "Submit Score");
             GUI.skin = this.style_sub;
-            GUI.Label (new Rect ((float)50, (float)120, (float)100, (float)30), "e-mail");
-            this.stringToEdit = GUI.TextField (new Rect ((float)150, (float)120, (float)200, (float)20), this.stringToEdit, 35);
-            GUI.Label (new Rect ((float)50, (float)150, (float)100, (float)30), "Passowrd");
-            this.pass = GUI.PasswordField (new Rect ((float)150, (float)150, (float)200, (float)20), this.pass, "*"[0], 35);
-            submitPressed = GUI.Button (new Rect ((float)150, (float)180, (float)80, (float)30), "Submit");
-            cancelPressed = GUI.Button (new Rect ((float)240, (float)180, (float)80, (float)30), "Cancel");
-            GUI.Label (new Rect ((float)50, (float)250, (float)300, (float)30), this.msg);
-            createAccountPressed = GUI.Button (new Rect ((float)150, (float)300, (float)180, (float)30), "Create Account");
+            GUI.Label (new Rect (50, 120, 100, 30), "e-mail");
+            this.stringToEdit = GUI.TextField (new Rect (150, 120, 200, 20), this.stringToEdit, 35);
+            GUI.Label (new Rect (50, 150, 100, 30), "Passowrd");
+            this.pass = GUI.PasswordField (new Rect (150, 150, 200, 20), this.pass, '*', 35);
+            submitPressed = GUI.Button (new Rect (150, 180, 80, 30), "Submit");
+            cancelPressed = GUI.Button (new Rect (240, 180, 80, 30), "Cancel");
+            GUI.Label (new Rect (50, 250, 300, 30), this.msg);
+            createAccountPressed = GUI.Button (new Rect (150, 300, 180, 30), "Create Account");
             GUI.EndGroup ();
         }
         if (msg == "Successfully Submitted!" || msg == "Successfully Updated!")
@@ -79,7 +79,7 @@ public class submit_score : MonoBehaviour
         if (submitPressed)
         {
             highScore = PlayerPrefs.GetInt ("HighScore");
-            submitUrl = Boo.Lang.Runtime.RuntimeServices.op_Addition (Boo.Lang.Runtime.RuntimeServices.op_Addition (Boo.Lang.Runtime.RuntimeServices.op_Addition (Boo.Lang.Runtime.RuntimeServices.op_Addition (Boo.Lang.Runtime.RuntimeServices.op_Addition ("http://www.scoreboard.example/scoreboardws/Service1.svc/submittornadoScore?score=", (object)highScore), "&email="), WWW.EscapeURL (stringToEdit)), "&password="), WWW.EscapeURL (pass));
+            submitUrl = Boo.Lang.Runtime.RuntimeServices.op_Addition (Boo.Lang.Runtime.RuntimeServices.op_Addition (Boo.Lang.Runtime.RuntimeServices.op_Addition (Boo.Lang.Runtime.RuntimeServices.op_Addition (Boo.Lang.Runtime.RuntimeServices.op_Addition ("http://www.scoreboard.example/scoreboardws/Service1.svc/submittornadoScore?score=", highScore), "&email="), WWW.EscapeURL (stringToEdit)), "&password="), WWW.EscapeURL (pass));
             if (stringToEdit != string.Empty && pass != string.Empty)
             {
                 StartCoroutine_Auto (submit_web_service_call (submitUrl));
@@ -107,23 +107,23 @@ public class submit_score : MonoBehaviour
         bool continuePressed = false;
         if (window_open)
         {
-            GUI.BeginGroup (new Rect (Screen.width * 2.8F / 6, (float)(Screen.height * 1 / 15), (float)600, (float)400), this.reg_account_bg);
+            GUI.BeginGroup (new Rect (Screen.width * 2.8F / 6, Screen.height * 1 / 15, 600, 400), this.reg_account_bg);
             GUI.skin = this.reg_user_style;
             GUI.skin.label.fontSize = 30;
-            GUI.Label (new Rect ((float)110, (float)40, (float)200, (float)40), "Register User");
+            GUI.Label (new Rect (110, 40, 200, 40), "Register User");
             GUI.skin = this.style_reg_user;
-            GUI.Label (new Rect ((float)50, (float)90, (float)100, (float)30), "Name");
-            this.stringToName = GUI.TextField (new Rect ((float)150, (float)90, (float)200, (float)25), this.stringToName, 35);
-            GUI.Label (new Rect ((float)50, (float)120, (float)100, (float)30), "e-mail");
-            this.stringToEdit = GUI.TextField (new Rect ((float)150, (float)120, (float)200, (float)25), this.stringToEdit, 35);
-            GUI.Label (new Rect ((float)50, (float)150, (float)100, (float)30), "Passowrd");
-            this.pass = GUI.PasswordField (new Rect ((float)150, (float)150, (float)200, (float)25), this.pass, "*"[0], 35);
-            registerPressed = GUI.Button (new Rect ((float)150, (float)180, (float)90, (float)30), "Register");
-            registerCancelPressed = GUI.Button (new Rect ((float)250, (float)180, (float)80, (float)30), "Cancel");
-            GUI.Label (new Rect ((float)50, (float)250, (float)300, (float)30), this.msg);
+            GUI.Label (new Rect (50, 90, 100, 30), "Name");
+            this.stringToName = GUI.TextField (new Rect (150, 90, 200, 25), this.stringToName, 35);
+            GUI.Label (new Rect (50, 120, 100, 30), "e-mail");
+            this.stringToEdit = GUI.TextField (new Rect (150, 120, 200, 25), this.stringToEdit, 35);
+            GUI.Label (new Rect (50, 150, 100, 30), "Passowrd");
+            this.pass = GUI.PasswordField (new Rect (150, 150, 200, 25), this.pass, '*', 35);
+            registerPressed = GUI.Button (new Rect (150, 180, 90, 30), "Register");
+            registerCancelPressed = GUI.Button (new Rect (250, 180, 80, 30), "Cancel");
+            GUI.Label (new Rect (50, 250, 300, 30), this.msg);
             if (msg == "Registration successful!")
             {
-                continuePressed = GUI.Button (new Rect ((float)245, (float)250, (float)100, (float)30), "Continue");
+                continuePressed = GUI.Button (new Rect (245, 250, 100, 30), "Continue");
             }
             if (registerPressed)
             {
@@ -163,7 +163,7 @@ public class submit_score : MonoBehaviour
         }
         WWW www = new WWW ((string)target);
         yield return www;
-        if ((string)www.error == null)
+        if (www.error == null)
         {
             if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator (www.text, "\"Registrationsuccess\""))
             {

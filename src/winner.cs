@@ -13,7 +13,7 @@ public class winner : MonoBehaviour
     {
         if (GAME_START)
         {
-            ((follow_it)((GameObject)this.gameObject).GetComponent (typeof (follow_it))).enabled = true;
+            ((follow_it)this.gameObject.GetComponent (typeof (follow_it))).enabled = true;
             GAME_START = false;
         }
         if (size_reduce.ZERO_SIZE)
