@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -45,14 +44,14 @@ public class GUI_Score_card : MonoBehaviour
         GUI.DrawTexture(new Rect(0f, 0f, Screen.width, Screen.height), this.bg_menu_back);
         GUI.DrawTexture(new Rect(Screen.width * 1.3f / 6f, Screen.height * 4.3f / 6f, 512f, 128f), this.title);
         this.msg = this.choose_quote();
-        this.time_elapse = RuntimeServices.op_Addition("TIME: ", GUI_draw.TIME_TO_SCORE_BOARD);
-        this.point_displayer = RuntimeServices.op_Addition("SCORE: ", point_monitor.POINT);
+        this.time_elapse = "TIME: " + GUI_draw.TIME_TO_SCORE_BOARD;
+        this.point_displayer = "SCORE: " + point_monitor.POINT;
         // The bonus is elapsed seconds plus 1000 per star, truncated to int. For example, TIME
         // 95.7 with 2 stars gives 2095, and 4000 points then total 6095.
         int bonus = (int)(point_monitor.TIME + GUI_draw.STAR_COUNT * 1000);
         int totalScore = point_monitor.POINT + bonus;
-        string totalText = RuntimeServices.op_Addition("TOTAL SCORE :", totalScore);
-        string starsText = RuntimeServices.op_Addition(RuntimeServices.op_Addition("STARS : ", GUI_draw.STAR_COUNT), " X ");
+        string totalText = "TOTAL SCORE :" + totalScore;
+        string starsText = "STARS : " + GUI_draw.STAR_COUNT + " X ";
         GUI.BeginGroup(new Rect(Screen.width * 2.8f / 6f, Screen.height * 1 / 15, 600f, 400f), this.menu_bg);
         GUI.Label(new Rect(50f, 50f, 200f, 50f), this.msg);
         GUI.Label(new Rect(50f, 120f, 200f, 50f), this.time_elapse);

@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -82,7 +81,7 @@ public class GUI_draw : MonoBehaviour
         GUI.skin = this.play_skin;
         GUI.skin.box.fontSize = 20;
         int points = point_monitor.POINT;
-        GUI.Box(new Rect(Screen.width - 180, 100f, 160f, 30f), RuntimeServices.op_Addition("POINT: ", points));
+        GUI.Box(new Rect(Screen.width - 180, 100f, 160f, 30f), "POINT: " + points);
         GUI.DrawTexture(new Rect(40f, 160f, 30f, 360f), this.meter_bg, ScaleMode.ScaleToFit);
         float elapsed = point_monitor.TIME;
         // For example, 3725.4 seconds gives 01:02:05.
@@ -90,7 +89,7 @@ public class GUI_draw : MonoBehaviour
         int minutes = (int)(elapsed / 60f) % 60;
         int seconds = (int)(elapsed % 60f);
         string timeText = string.Format("{0:00}:{1:00}:{2:00}", hours, minutes, seconds);
-        GUI.Box(new Rect(Screen.width - 180, 140f, 160f, 30f), RuntimeServices.op_Addition("TIME: ", timeText));
+        GUI.Box(new Rect(Screen.width - 180, 140f, 160f, 30f), "TIME: " + timeText);
         // Holds the last drawn time string so GUI_Score_card can show it.
         GUI_draw.TIME_TO_SCORE_BOARD = timeText;
         if (this.play)

@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -60,14 +59,14 @@ public class GUI_highscores : MonoBehaviour
         // 20 px apart. For example, the third pair is at index 4, drawn at y 110.
         for (index = 0; index < this.arr.length; index++)
         {
-            GUI.Label(new Rect(50f, 70 + index * 10, 25f, 25f), RuntimeServices.op_Addition("", rank++), this.styleContent.GetStyle("Label"));
-            GUI.Label(new Rect(130f, 70 + index * 10, 100f, 25f), RuntimeServices.op_Addition("", this.arr[index]), this.styleContent.GetStyle("Label"));
-            GUI.Label(new Rect(250f, 70 + index * 10, 200f, 25f), RuntimeServices.op_Addition("", this.arr[++index]), this.styleContent.GetStyle("Label"));
+            GUI.Label(new Rect(50f, 70 + index * 10, 25f, 25f), "" + rank++, this.styleContent.GetStyle("Label"));
+            GUI.Label(new Rect(130f, 70 + index * 10, 100f, 25f), "" + this.arr[index], this.styleContent.GetStyle("Label"));
+            GUI.Label(new Rect(250f, 70 + index * 10, 200f, 25f), "" + this.arr[++index], this.styleContent.GetStyle("Label"));
         }
         GUI.skin = this.stylemyscore;
         GUI.DrawTexture(new Rect(50f, 300f, 287f, 78f), this.myBest_bg);
         GUI.Label(new Rect(90f, 310f, 287f, 78f), "My Best Score");
-        GUI.Label(new Rect(140f, 325f, 287f, 78f), RuntimeServices.op_Addition("", myBest));
+        GUI.Label(new Rect(140f, 325f, 287f, 78f), "" + myBest);
         GUI.skin = this.styleContent;
         bool backPressed = GUI.Button(new Rect(80f, 350f, 110f, 21f), "Back");
         bool submitPressed = GUI.Button(new Rect(200f, 350f, 110f, 21f), "submit");

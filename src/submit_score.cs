@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -79,7 +78,7 @@ public class submit_score : MonoBehaviour
         if (submitPressed)
         {
             highScore = PlayerPrefs.GetInt ("HighScore");
-            submitUrl = Boo.Lang.Runtime.RuntimeServices.op_Addition (Boo.Lang.Runtime.RuntimeServices.op_Addition (Boo.Lang.Runtime.RuntimeServices.op_Addition (Boo.Lang.Runtime.RuntimeServices.op_Addition (Boo.Lang.Runtime.RuntimeServices.op_Addition ("http://www.scoreboard.example/scoreboardws/Service1.svc/submittornadoScore?score=", highScore), "&email="), WWW.EscapeURL (stringToEdit)), "&password="), WWW.EscapeURL (pass));
+            submitUrl = "http://www.scoreboard.example/scoreboardws/Service1.svc/submittornadoScore?score=" + highScore + "&email=" + WWW.EscapeURL (stringToEdit) + "&password=" + WWW.EscapeURL (pass);
             if (stringToEdit != string.Empty && pass != string.Empty)
             {
                 StartCoroutine_Auto (submit_web_service_call (submitUrl));
@@ -128,7 +127,7 @@ public class submit_score : MonoBehaviour
             if (registerPressed)
             {
                 string registerUrl = string.Empty;
-                registerUrl = Boo.Lang.Runtime.RuntimeServices.op_Addition (Boo.Lang.Runtime.RuntimeServices.op_Addition (Boo.Lang.Runtime.RuntimeServices.op_Addition (Boo.Lang.Runtime.RuntimeServices.op_Addition (Boo.Lang.Runtime.RuntimeServices.op_Addition ("http://www.scoreboard.example/scoreboardws/Service1.svc/registeruser?email=", WWW.EscapeURL (stringToEdit)), "&name="), WWW.EscapeURL (stringToName)), "&password="), WWW.EscapeURL (pass));
+                registerUrl = "http://www.scoreboard.example/scoreboardws/Service1.svc/registeruser?email=" + WWW.EscapeURL (stringToEdit) + "&name=" + WWW.EscapeURL (stringToName) + "&password=" + WWW.EscapeURL (pass);
                 if (stringToName != string.Empty && stringToEdit != string.Empty && pass != string.Empty)
                 {
                     StartCoroutine_Auto (submit_web_service_call (registerUrl));
@@ -154,42 +153,37 @@ public class submit_score : MonoBehaviour
         return ;
     }
 
-    public virtual IEnumerator submit_web_service_call(object url)
+    public virtual IEnumerator submit_web_service_call(string url)
     {
-        object target = url;
-        if (!(target is string))
-        {
-            target = Boo.Lang.Runtime.RuntimeServices.Coerce (target, typeof (string));
-        }
-        WWW www = new WWW ((string)target);
+        WWW www = new WWW (url);
         yield return www;
         if (www.error == null)
         {
-            if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator (www.text, "\"Registrationsuccess\""))
+            if (www.text == "\"Registrationsuccess\"")
             {
                 msg = "Registration successful!";
             }
             else
             {
-                if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator (www.text, "\"HigherScore\""))
+                if (www.text == "\"HigherScore\"")
                 {
                     msg = "User already have a higher score!";
                 }
                 else
                 {
-                    if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator (www.text, "\"loginFailed\""))
+                    if (www.text == "\"loginFailed\"")
                     {
                         msg = "Username or Password incorrect";
                     }
                     else
                     {
-                        if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator (www.text, "\"success\""))
+                        if (www.text == "\"success\"")
                         {
                             msg = "Successfully Submitted!";
                         }
                         else
                         {
-                            if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator (www.text, "\"updated\""))
+                            if (www.text == "\"updated\"")
                             {
                                 msg = "Successfully Updated!";
                             }

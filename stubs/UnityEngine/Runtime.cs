@@ -1,29 +1,6 @@
-// Small working replacements of the Boo and UnityScript runtime classes that the compiled scripts
-// call (no registry serves them): string concatenation, coercion and equality, and UnityScript's
-// growable Array.
-using System;
+// A small working replacement of UnityScript's growable Array, which the top-ten list uses (no
+// registry serves it).
 using System.Collections.Generic;
-
-namespace Boo.Lang.Runtime
-{
-    public static class RuntimeServices
-    {
-        public static string op_Addition(string left, object right)
-        {
-            return left + right;
-        }
-
-        public static object Coerce(object value, Type toType)
-        {
-            return toType.IsInstanceOfType(value) ? value : Convert.ChangeType(value, toType);
-        }
-
-        public static bool EqualityOperator(object left, object right)
-        {
-            return Equals(left, right);
-        }
-    }
-}
 
 namespace UnityScript.Lang
 {
