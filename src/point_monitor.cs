@@ -79,7 +79,6 @@ public class point_monitor : MonoBehaviour
 	{
 		float prePosition;
 		Quaternion preRotation;
-		Color startColor;
 		if (wrecking.Contains(hit.collider.gameObject))
 			yield break;
 		wrecking.Add(hit.collider.gameObject);
@@ -93,7 +92,6 @@ public class point_monitor : MonoBehaviour
 			// mark sea, land and the power-ups.
 			size_tornado.SIZE = 1;
 			point_flag += 10;
-			startColor = hit.collider.gameObject.renderer.material.color;
 			hit.collider.gameObject.renderer.material.color = new Color(1, 0, 0);
 			yield return new WaitForSeconds(1f);
 			((rotateObject)hit.collider.GetComponent(typeof(rotateObject))).enabled = true;
@@ -101,9 +99,8 @@ public class point_monitor : MonoBehaviour
 			// ground takes about ten steps, roughly 3 s.
 			while (true)
 			{
-				var liftedY = hit.collider.gameObject.transform.position.y + 5;
 				var liftPosition = hit.collider.gameObject.transform.position;
-				liftPosition.y = liftedY;
+				liftPosition.y += 5;
 				hit.collider.gameObject.transform.position = liftPosition;
 				yield return new WaitForSeconds(0.3f);
 				if (!(hit.collider.gameObject.transform.position.y < 50))
@@ -140,12 +137,10 @@ public class point_monitor : MonoBehaviour
 		{
 			prePosition = hit.collider.transform.position.y;
 			preRotation = hit.collider.transform.rotation;
-			startColor = hit.collider.gameObject.renderer.material.color;
 			hit.collider.gameObject.renderer.material.color = new Color(1, 0.47F, 0);
 			yield return new WaitForSeconds(0.5f);
-			var sunkY = hit.collider.gameObject.transform.position.y - 10;
 			var sinkPosition = hit.collider.gameObject.transform.position;
-			sinkPosition.y = sunkY;
+			sinkPosition.y -= 10;
 			hit.collider.gameObject.transform.position = sinkPosition;
 			hit.collider.gameObject.SetActiveRecursively(false);
 			hit.collider.transform.rotation = preRotation;
@@ -199,18 +194,16 @@ public class point_monitor : MonoBehaviour
 		{
 			prePosition = hit.collider.gameObject.transform.position.y;
 			preRotation = hit.collider.gameObject.transform.rotation;
-			startColor = hit.collider.gameObject.renderer.material.color;
 			hit.collider.gameObject.renderer.material.color = new Color(1, 0.92F, 0.016F);
 			yield return new WaitForSeconds(0.5f);
 			if (hit.collider.gameObject.name == "Jumbojet 3")
 			{
-				GameObject explotion = (GameObject)Instantiate(plane_explotion, hit.collider.gameObject.transform.position, Quaternion.identity);
+				Instantiate(plane_explotion, hit.collider.gameObject.transform.position, Quaternion.identity);
 			}
 			else
 			{
-				var sunkY = hit.collider.gameObject.transform.position.y - 5;
 				var sinkPosition = hit.collider.gameObject.transform.position;
-				sinkPosition.y = sunkY;
+				sinkPosition.y -= 5;
 				hit.collider.gameObject.transform.position = sinkPosition;
 			}
 			hit.collider.gameObject.SetActiveRecursively(false);
@@ -256,7 +249,6 @@ public class point_monitor : MonoBehaviour
 			yield return new WaitForSeconds(2);
 			prePosition = hit.collider.gameObject.transform.position.y;
 			preRotation = hit.collider.gameObject.transform.rotation;
-			startColor = hit.collider.gameObject.renderer.material.color;
 			hit.collider.gameObject.renderer.material.color = new Color(0, 1, 0);
 			if (hit.collider.gameObject.name == "wtc_new")
 			{
@@ -385,7 +377,6 @@ public class point_monitor : MonoBehaviour
 
 	public virtual void Update()
 	{
-		int i = 0;
 		// Time is counted only on frames with no pending points; points gained while paused are
 		// still credited through the else branch.
 		if (!GUI_draw.PAUSE && point_flag == 0)
@@ -396,7 +387,7 @@ public class point_monitor : MonoBehaviour
 			if (point_monitor.TIME == 0)
 			{
 				POINT = 0;
-				point_monitor.TimeToScore = i;
+				point_monitor.TimeToScore = 0;
 			}
 			// The elapsed time, rounded to whole seconds.
 			point_monitor.TimeToScore = Mathf.RoundToInt(point_monitor.TIME);

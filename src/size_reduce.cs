@@ -70,9 +70,8 @@ public class size_reduce : MonoBehaviour
 		{
 			controller.radius = controller.radius - 0.1f;
 			controller.height = controller.height - 0.1f;
-			var shiftedZ = controller.center.z - 0.1f;
 			var shiftedCenter = controller.center;
-			shiftedCenter.z = shiftedZ;
+			shiftedCenter.z -= 0.1f;
 			controller.center = shiftedCenter;
 		}
 		if (follow_it.DISTANCE > 50 && follow_it.HEIGHT > 50)
@@ -91,9 +90,8 @@ public class size_reduce : MonoBehaviour
 		{
 			body.particleEmitter.minSize = body.particleEmitter.minSize - 0.1f;
 			body.particleEmitter.maxSize = body.particleEmitter.maxSize - 0.1f;
-			var slowedY = body.particleEmitter.worldVelocity.y - 0.1f;
 			var slowedVelocity = body.particleEmitter.worldVelocity;
-			slowedVelocity.y = slowedY;
+			slowedVelocity.y -= 0.1f;
 			body.particleEmitter.worldVelocity = slowedVelocity;
 			@base.particleEmitter.minSize = @base.particleEmitter.minSize - 0.05f;
 			@base.particleEmitter.maxSize = @base.particleEmitter.maxSize - 0.1f;

@@ -33,17 +33,15 @@ public class size_tornado : MonoBehaviour
                 {
                     body.particleEmitter.minSize += 0.1F;
                     body.particleEmitter.maxSize += 0.1F;
-                    float velocityY = body.particleEmitter.worldVelocity.y + 0.4F;
                     Vector3 velocity = body.particleEmitter.worldVelocity;
-                    velocity.y = velocityY;
+                    velocity.y += 0.4F;
                     body.particleEmitter.worldVelocity = velocity;
                     @base.particleEmitter.minSize += 0.1F;
                     @base.particleEmitter.maxSize += 0.1F;
                     controller.radius += 0.1F;
                     controller.height += 0.1F;
-                    float centerZ = controller.center.z + 0.1F;
                     Vector3 center = controller.center;
-                    center.z = centerZ;
+                    center.z += 0.1F;
                     controller.center = center;
                 }
                 if (!(control_keyboard.SPEED >= 250))
@@ -67,17 +65,15 @@ public class size_tornado : MonoBehaviour
                 {
                     body.particleEmitter.minSize += 0.2F;
                     body.particleEmitter.maxSize += 0.2F;
-                    float velocityY = body.particleEmitter.worldVelocity.y + 0.4F;
                     Vector3 velocity = body.particleEmitter.worldVelocity;
-                    velocity.y = velocityY;
+                    velocity.y += 0.4F;
                     body.particleEmitter.worldVelocity = velocity;
                     @base.particleEmitter.minSize += 0.2F;
                     @base.particleEmitter.maxSize += 0.2F;
                     controller.radius += 0.1F;
                     controller.height += 0.1F;
-                    float centerZ = controller.center.z + 0.1F;
                     Vector3 center = controller.center;
-                    center.z = centerZ;
+                    center.z += 0.1F;
                     controller.center = center;
                 }
                 if (!(control_keyboard.SPEED >= 250))
@@ -101,17 +97,15 @@ public class size_tornado : MonoBehaviour
                 {
                     body.particleEmitter.minSize += 0.3F;
                     body.particleEmitter.maxSize += 0.3F;
-                    float velocityY = body.particleEmitter.worldVelocity.y + 0.4F;
                     Vector3 velocity = body.particleEmitter.worldVelocity;
-                    velocity.y = velocityY;
+                    velocity.y += 0.4F;
                     body.particleEmitter.worldVelocity = velocity;
                     @base.particleEmitter.minSize += 0.3F;
                     @base.particleEmitter.maxSize += 0.3F;
                     controller.radius += 0.1F;
                     controller.height += 0.1F;
-                    float centerZ = controller.center.z + 0.1F;
                     Vector3 center = controller.center;
-                    center.z = centerZ;
+                    center.z += 0.1F;
                     controller.center = center;
                 }
                 if (!(control_keyboard.SPEED >= 250))
@@ -135,17 +129,15 @@ public class size_tornado : MonoBehaviour
                 {
                     body.particleEmitter.minSize += 0.4F;
                     body.particleEmitter.maxSize += 0.4F;
-                    float velocityY = body.particleEmitter.worldVelocity.y + 0.4F;
                     Vector3 velocity = body.particleEmitter.worldVelocity;
-                    velocity.y = velocityY;
+                    velocity.y += 0.4F;
                     body.particleEmitter.worldVelocity = velocity;
                     @base.particleEmitter.minSize += 0.4F;
                     @base.particleEmitter.maxSize += 0.4F;
                     controller.radius += 0.1F;
                     controller.height += 0.1F;
-                    float centerZ = controller.center.z + 0.1F;
                     Vector3 center = controller.center;
-                    center.z = centerZ;
+                    center.z += 0.1F;
                     controller.center = center;
                 }
                 if (!(control_keyboard.SPEED >= 250))
