@@ -76,8 +76,7 @@ public class GUI_draw : MonoBehaviour
     /// </summary>
     public virtual void OnGUI()
     {
-        // -1 is SleepTimeout.NeverSleep, which keeps the screen awake during play.
-        Screen.sleepTimeout = -1;
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
         GUI.skin = this.play_skin;
         GUI.skin.box.fontSize = 20;
         int points = point_monitor.POINT;

@@ -133,4 +133,9 @@ namespace UnityEngine
 
         public static int sleepTimeout;
     }
+
+    public static class SleepTimeout
+    {
+        public const int NeverSleep = -1;
+    }
 }
