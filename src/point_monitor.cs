@@ -387,7 +387,6 @@ public class point_monitor : MonoBehaviour
 			if (point_monitor.TIME == 0)
 			{
 				POINT = 0;
-				point_monitor.TimeToScore = 0;
 			}
 			// The elapsed time, rounded to whole seconds.
 			point_monitor.TimeToScore = Mathf.RoundToInt(point_monitor.TIME);
